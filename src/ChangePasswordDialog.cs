@@ -208,11 +208,11 @@ namespace Framework.PasswordCenter.Dialog
 			
 			switch (PasswordManager.CreateNewPassword(newPasswordTextBox.Text, confirmPasswordTextBox.Text, hintTextBox.Text, enableERProtection))
 			{
-				case PasswordManager.OpResult.NOT_MATCH:
+				case PasswordManager.OpResult.MISMATCH:
 					errorMsg = DialogStrings.PasswordNotMatch;
 					mdlg = new InformationDialog(DialogStrings.PasswordMismatch, errorMsg, ImageEnum.ERROR, ButtonEnum.RetryCancel, false);
 					break;
-				case PasswordManager.OpResult.INVALID_INPUT:
+				case PasswordManager.OpResult.INVALID:
 					errorMsg = DialogStrings.InvalidCharacter + "\n";
 					errorMsg += DialogStrings.ValidCharacterFormat;
 					mdlg = new InformationDialog(DialogStrings.WrongPassword, errorMsg, ImageEnum.ERROR, ButtonEnum.RetryCancel, false);

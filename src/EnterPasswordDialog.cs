@@ -59,7 +59,7 @@ namespace Framework.PasswordCenter.Dialog {
             this.titleLabel.SecondImage = null;
             this.titleLabel.SetTransparency = false;
             this.titleLabel.Sizable = false;
-            this.titleLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.LEFT;
+            this.titleLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.titleLabel.ThirdImage = null;
             this.titleLabel.ToolTipEnabled = true;
             // 
@@ -77,7 +77,7 @@ namespace Framework.PasswordCenter.Dialog {
             this.passwordLabel.SecondImage = null;
             this.passwordLabel.SetTransparency = false;
             this.passwordLabel.Sizable = false;
-            this.passwordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.LEFT;
+            this.passwordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.passwordLabel.ThirdImage = null;
             this.passwordLabel.ToolTipEnabled = true;
             // 

@@ -18,4 +18,13 @@ namespace Framework.PasswordCenter.Dialog
 		INFO, 
 		WARNING
 	}
+
+	/// <summary>
+	/// What the password center's right button opens.
+	/// </summary>
+	public enum PasswordOperation
+	{
+		Create,
+		Change
+	}
 }

@@ -11,7 +11,7 @@ namespace Framework.PasswordCenter.Dialog {
     /// label that opens the stored logon password hint.
     /// </summary>
     public class InformationDialog : DialogTemplate {
-        private PictureBox pictureBox;
+        private System.Windows.Forms.PictureBox pictureBox;
         private Framework.UIComponent.Label infoLabel;
         private Framework.UIComponent.Label forgetPasswordLabel;
         private IContainer components = null;
@@ -159,7 +159,7 @@ namespace Framework.PasswordCenter.Dialog {
             this.infoLabel.SecondImage = null;
             this.infoLabel.SetTransparency = false;
             this.infoLabel.Sizable = false;
-            this.infoLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.LEFT;
+            this.infoLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.infoLabel.ThirdImage = null;
             // 
             // forgetPasswordLabel
@@ -176,7 +176,7 @@ namespace Framework.PasswordCenter.Dialog {
             this.forgetPasswordLabel.SecondImage = null;
             this.forgetPasswordLabel.SetTransparency = false;
             this.forgetPasswordLabel.Sizable = false;
-            this.forgetPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.LEFT;
+            this.forgetPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.forgetPasswordLabel.ThirdImage = null;
             this.forgetPasswordLabel.MouseLeave += new System.EventHandler(this.forgetPasswordLabel_MouseLeave);
             this.forgetPasswordLabel.MouseClick += new System.Windows.Forms.MouseEventHandler(this.forgetPasswordLabel_MouseClick);

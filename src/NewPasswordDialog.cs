@@ -66,12 +66,12 @@ namespace Framework.PasswordCenter.Dialog
             // With only eLock installed the recovery box is hidden. With only the hidden part
             // installed the lock box is hidden and the recovery box takes its place, so no gap is
             // left. Any other state shows both boxes.
-            if (insteAPIsntalled == Library.Enum.eAPInstallState.EeLock)
+            if (insteAPIsntalled == Library.Enum.eAPInstallState.eLockInstalled)
             {
                 // enableERProtection keeps the constructor value even though the box is hidden.
                 this.eRecoveryCheckBox.Visible = false;
             }
-            else if (insteAPIsntalled == Library.Enum.eAPInstallState.EHiddenPart)
+            else if (insteAPIsntalled == Library.Enum.eAPInstallState.eRecoveryInstalled)
             {
                 this.eLockCheckBox.Visible = false;
                 this.eRecoveryCheckBox.Location = this.eLockCheckBox.Location;
@@ -235,7 +235,7 @@ namespace Framework.PasswordCenter.Dialog
             this.newPasswordLabel.SecondImage = null;
             this.newPasswordLabel.SetTransparency = false;
             this.newPasswordLabel.Sizable = false;
-            this.newPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.ALIGN_LEFT;
+            this.newPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.newPasswordLabel.ThirdImage = null;
             this.newPasswordLabel.ToolTipEnabled = true;
 
@@ -256,7 +256,7 @@ namespace Framework.PasswordCenter.Dialog
             this.confirmPasswordLabel.SecondImage = null;
             this.confirmPasswordLabel.SetTransparency = false;
             this.confirmPasswordLabel.Sizable = false;
-            this.confirmPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.ALIGN_LEFT;
+            this.confirmPasswordLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.confirmPasswordLabel.ThirdImage = null;
             this.confirmPasswordLabel.ToolTipEnabled = true;
             // 
@@ -276,7 +276,7 @@ namespace Framework.PasswordCenter.Dialog
             this.hintLabel.SecondImage = null;
             this.hintLabel.SetTransparency = false;
             this.hintLabel.Sizable = false;
-            this.hintLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.ALIGN_LEFT;
+            this.hintLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.hintLabel.ThirdImage = null;
             this.hintLabel.ToolTipEnabled = true;
             // 
@@ -325,7 +325,7 @@ namespace Framework.PasswordCenter.Dialog
             this.lengthLabel.SecondImage = null;
             this.lengthLabel.SetTransparency = false;
             this.lengthLabel.Sizable = false;
-            this.lengthLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.ALIGN_LEFT;
+            this.lengthLabel.TextAlignmentLevel = Framework.UIComponent.Label.AlignmentLevel.Left;
             this.lengthLabel.ThirdImage = null;
             this.lengthLabel.ToolTipEnabled = true;
             // 

@@ -160,7 +160,7 @@ namespace Framework.PasswordCenter.Dialog
                 this.Disposed += new EventHandler(PasswordSetupDialog_Disposed);
                 this.Enabled = true;
 
-                if (insteAPIsntalled == eAPInstallState.OCR)
+                if (insteAPIsntalled == eAPInstallState.eLockInstalled)
                 {
                     eLockTitleLabel.ToolTipEnabled = false;
                     eRecoveryLabel.Visible = false;
@@ -168,7 +168,7 @@ namespace Framework.PasswordCenter.Dialog
                     eRecoveryNameLabel.Visible = false;
                     enableButton.Visible = false;
                 }
-                else if(insteAPIsntalled == eAPInstallState.eRecovery)
+                else if(insteAPIsntalled == eAPInstallState.eRecoveryInstalled)
                 {
                     eRecoveryLabel.ToolTipEnabled = false;
                     eLockTitleLabel.Visible = false;
@@ -348,17 +348,17 @@ namespace Framework.PasswordCenter.Dialog
 
             // The disk-lock badge is always drawn as enabled; only the recovery badge follows
             // enableERProtection.
-            if (insteAPIsntalled == eAPInstallState.OCR)
+            if (insteAPIsntalled == eAPInstallState.eLockInstalled)
             {
                 DrawProtectionState(new Point(eLockNameLabel.Location.X + eLockNameLabel.Width, eLockNameLabel.Location.Y - height), true);
             }
 
-            else if (insteAPIsntalled == eAPInstallState.eRecovery)
+            else if (insteAPIsntalled == eAPInstallState.eRecoveryInstalled)
             {
                 DrawProtectionState(new Point(eRecoveryNameLabel.Location.X + eRecoveryNameLabel.Width, eRecoveryNameLabel.Location.Y - height), enableERProtection);
             }
 
-            else if (insteAPIsntalled == eAPInstallState.OCR_Recovery)
+            else if (insteAPIsntalled == eAPInstallState.AccessPointAreInstalled)
             {
                 DrawProtectionState(new Point(eLockNameLabel.Location.X + eLockNameLabel.Width, eLockNameLabel.Location.Y - height), true);
                 DrawProtectionState(new Point(eRecoveryNameLabel.Location.X + eRecoveryNameLabel.Width, eRecoveryNameLabel.Location.Y - height), enableERProtection);

@@ -118,7 +118,7 @@ namespace Framework.PasswordCenter
             byte intInstall_eLock = 0;
             byte intInstall_eRecovery = 0;
             // Opened read-only; a missing key leaves both flags zero and the result is Neither.
-            RegistryKey regKey = Registry.LocalMachine.OpenSubKey(@"Software\Alririo\Empowering Technology 3.0\Framework\Plugins", false);
+            RegistryKey regKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"Software\Alririo\Empowering Technology 3.0\Framework\Plugins", false);
             if (null != regKey)
             {
                 string[] subKeyNames = regKey.GetSubKeyNames();
@@ -127,12 +127,12 @@ namespace Framework.PasswordCenter
                 {
                     for (int i = 0; i < len; i++)
                     {
-                        // Name matching is exact and case-sensitive.
-                        if (subKeyNames[i].Equals("eLock"))
+                        // Registry key names ignore case, and Mono's registry lists them in lower case.
+                        if (subKeyNames[i].Equals("eLock", StringComparison.OrdinalIgnoreCase))
                         {
                             intInstall_eLock = 1;
                         }
-                        if (subKeyNames[i].Equals("eRecovery"))
+                        if (subKeyNames[i].Equals("eRecovery", StringComparison.OrdinalIgnoreCase))
                         {
                             intInstall_eRecovery = 2;
                         }
