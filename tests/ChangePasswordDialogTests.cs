@@ -75,23 +75,7 @@ namespace Security.Tests
 		[Fact]
 		public void ASecondDialogOnlySignalsTheFirst()
 		{
-			ChangePasswordDialog first = new ChangePasswordDialog(false);
-			bool signalTaken = false;
-			DialogResult secondResult = DialogResult.None;
-			new Script()
-				.On<ChangePasswordDialog>(d =>
-				{
-					ChangePasswordDialog second = new ChangePasswordDialog(false);
-					signalTaken = SignalTaken(second);
-					secondResult = second.ShowDialog();
-					ExitSecondInstance(second);
-					Assert.Empty(second.Controls.Find("originalPasswordTextBox", true));
-					d.Close();
-				})
-				.Run(first.ShowDialog);
-			AwaitWaitThread(first);
-			Assert.True(signalTaken);
-			Assert.Equal(DialogResult.Cancel, secondResult);
+			AssertSecondInstanceOnlySignals(() => new ChangePasswordDialog(false), d => d.ShowDialog(), "originalPasswordTextBox");
 		}
 	}
 }

@@ -159,23 +159,7 @@ namespace Security.Tests
 		[Fact]
 		public void ASecondCenterOnlySignalsTheFirst()
 		{
-			PasswordSetupDialog first = new PasswordSetupDialog(PasswordOperation.Create, false);
-			bool signalTaken = false;
-			DialogResult secondResult = DialogResult.None;
-			new Script()
-				.On<PasswordSetupDialog>(d =>
-				{
-					PasswordSetupDialog second = new PasswordSetupDialog(PasswordOperation.Create, false);
-					signalTaken = SignalTaken(second);
-					secondResult = second.ShowDialog();
-					ExitSecondInstance(second);
-					Assert.Empty(second.Controls.Find("enableButton", true));
-					d.Close();
-				})
-				.Run(first.ShowDialog);
-			AwaitWaitThread(first);
-			Assert.True(signalTaken);
-			Assert.Equal(DialogResult.Cancel, secondResult);
+			AssertSecondInstanceOnlySignals(() => new PasswordSetupDialog(PasswordOperation.Create, false), d => d.ShowDialog(), "enableButton");
 		}
 	}
 }

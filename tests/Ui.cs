@@ -110,29 +110,34 @@ namespace Security.Tests
 		}
 
 		/// <summary>
-		/// Whether a waiting first instance took the signal that this second instance sent.
+		/// Shows a first instance and, inside it, opens a second: the second must build nothing,
+		/// return Cancel and leave its signal to the first's waiting thread.
 		/// </summary>
-		protected static bool SignalTaken(Form second)
+		protected static void AssertSecondInstanceOnlySignals<T>(Func<T> open, Func<T, DialogResult> showDialog, string control) where T : Form
 		{
-			return !((EventWaitHandle)Field(second, "passwdMutex")).WaitOne(0);
-		}
+			T first = open();
+			bool signalTaken = false;
+			DialogResult secondResult = DialogResult.None;
+			new Script()
+				.On<T>(d =>
+				{
+					T second = open();
+					EventWaitHandle signal = (EventWaitHandle)Field(second, "passwdMutex");
+					signalTaken = !signal.WaitOne(0);
+					secondResult = showDialog(second);
+					// Closed as the second's process would on exit.
+					signal.Close();
+					Assert.Empty(second.Controls.Find(control, true));
+					d.Close();
+				})
+				.Run(() => showDialog(first));
 
-		/// <summary>
-		/// Closes the event that a second instance opened, as its process would on exit.
-		/// </summary>
-		protected static void ExitSecondInstance(Form second)
-		{
-			((EventWaitHandle)Field(second, "passwdMutex")).Close();
-		}
-
-		/// <summary>
-		/// Lets a first instance's wait thread finish the call it marshals to this thread.
-		/// </summary>
-		protected static void AwaitWaitThread(Form first)
-		{
+			// Lets the first's wait thread finish the call it marshals to this thread.
 			Thread waiter = (Thread)Field(first, "waitEvent");
 			for (int i = 0; i < 100 && !waiter.Join(20); i++)
 				Application.DoEvents();
+			Assert.True(signalTaken);
+			Assert.Equal(DialogResult.Cancel, secondResult);
 		}
 
 		private static object Field(Form dialog, string name)

@@ -68,7 +68,6 @@ namespace Framework.UIComponent
 
 		public string ExtendedButtonText
 		{
-			get { return extendedButton.Text; }
 			set { extendedButton.Text = value; }
 		}
 
