@@ -117,6 +117,7 @@ namespace Security.Tests
 			Assert.Equal(DialogString("Disable"), text);
 
 			PasswordManager.CreateNewPassword("abcd1", "abcd1", "pet", true);
+			AwaitSingleInstancesReleased();
 			PasswordSetupDialog again = new PasswordSetupDialog(PasswordOperation.Create, true);
 			text = Get<Button>(again, "enableButton").Text;
 			again.Dispose();
@@ -134,6 +135,7 @@ namespace Security.Tests
 
 			DeletePlugin("eLock");
 			Install("eRecovery");
+			AwaitSingleInstancesReleased();
 			PasswordSetupDialog recoveryOnly = new PasswordSetupDialog(PasswordOperation.Create, false);
 			Point lockRow = Get<Control>(recoveryOnly, "eLockNameLabel").Location;
 			Point recoveryRow = Get<Control>(recoveryOnly, "eRecoveryNameLabel").Location;

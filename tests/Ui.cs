@@ -92,7 +92,14 @@ namespace Security.Tests
 		protected DialogTest()
 		{
 			Registry.LocalMachine.DeleteSubKeyTree(@"Software\Alririo", false);
-			// A closed single-instance dialog releases its named event on its wait thread.
+			AwaitSingleInstancesReleased();
+		}
+
+		/// <summary>
+		/// A closed single-instance dialog releases its named event on its wait thread.
+		/// </summary>
+		protected static void AwaitSingleInstancesReleased()
+		{
 			foreach (string name in new[] { @"Global\passwordcentermutex", @"Global\ChangePasswordmutex" })
 			{
 				EventWaitHandle open;
@@ -123,7 +130,16 @@ namespace Security.Tests
 				{
 					T second = open();
 					EventWaitHandle signal = (EventWaitHandle)Field(second, "passwdMutex");
-					signalTaken = !signal.WaitOne(0);
+					// The first's wait thread takes the signal; when this thread catches it first, it
+					// sends it again.
+					bool untaken = signal.WaitOne(0);
+					for (int i = 0; i < 100 && untaken; i++)
+					{
+						signal.Set();
+						Thread.Sleep(20);
+						untaken = signal.WaitOne(0);
+					}
+					signalTaken = !untaken;
 					secondResult = showDialog(second);
 					// Closed as the second's process would on exit.
 					signal.Close();
