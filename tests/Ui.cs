@@ -100,7 +100,7 @@ namespace Security.Tests
 		/// </summary>
 		protected static void AwaitSingleInstancesReleased()
 		{
-			foreach (string name in new[] { @"Global\passwordcentermutex", @"Global\ChangePasswordmutex" })
+			foreach (string name in new[] { Framework.PasswordCenter.PasswordFunctions.PasswordCenterMutexName, @"Global\ChangePasswordmutex" })
 			{
 				EventWaitHandle open;
 				for (int i = 0; i < 100 && EventWaitHandle.TryOpenExisting(name, out open); i++)
