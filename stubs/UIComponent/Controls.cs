@@ -1,6 +1,7 @@
 // Stand-ins for the framework's controls (Framework.UIComponent Label, TextBox, CheckBox, PictureBox
 // and Button): the Windows Forms controls, with the look properties that the designer code sets kept
-// as plain values.
+// as plain values. The Button gets a dark face of its own, as the framework's does, so that the
+// white text the designer gives it can be read.
 using System.Drawing;
 using System.Drawing.Text;
 
@@ -43,6 +44,11 @@ namespace Framework.UIComponent
 
 	public class Button : System.Windows.Forms.Button
 	{
+		public Button()
+		{
+			BackColor = Color.FromArgb(2, 41, 68);
+		}
+
 		public bool AutoResizeWithText { get; set; }
 		public Image ButtonIcon { get; set; }
 		public Color DisableTextColor { get; set; }
