@@ -96,8 +96,8 @@ namespace Framework.PasswordCenter.Dialog
 		}
 
 		/// <summary>
-		/// Runs on a background thread. Each signal brings the window to the front until isExiting
-		/// is set. Afterwards the thread closes and clears the handle, so later triggers find it
+		/// Runs on a background thread. Each signal brings the window, once it exists, to the front
+		/// until isExiting is set. Afterwards the thread closes and clears the handle, so later triggers find it
 		/// null.
 		/// </summary>
 		private void waitEventHandler()
@@ -109,8 +109,9 @@ namespace Framework.PasswordCenter.Dialog
 					passwdMutex.WaitOne();
 
 					// Re-checked after waking because the signal may be the exit request from
-					// Disposed or FormClosing.
-					if(!isExiting)
+					// Disposed or FormClosing. Before the window exists there is nothing to bring
+					// forward, and goFront would create it on this thread.
+					if(!isExiting && this.IsHandleCreated)
 					{
 						if(!this.InvokeRequired)
 							this.goFront();
@@ -299,6 +300,11 @@ namespace Framework.PasswordCenter.Dialog
 				if (components != null) 
 				{
 					components.Dispose();
+				}
+				// The wait thread closes the first instance's handle; a second launch closes its own.
+				if (!isSingleInstance && passwdMutex != null)
+				{
+					passwdMutex.Close();
 				}
 			}
 			base.Dispose( disposing );

@@ -133,7 +133,7 @@ namespace Framework.PasswordCenter.Dialog
 
 		private void CheckPassword_Shown(object sender, EventArgs e)
 		{
-            IntPtr hMainWindow = Win32Lib.FindWindow("", this.Text);
+            IntPtr hMainWindow = Win32Lib.FindWindow(null, this.Text);
             if (hMainWindow != IntPtr.Zero)
             {
                 // 9 is SW_RESTORE, so a minimized window is restored before it is brought to the

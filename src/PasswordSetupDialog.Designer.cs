@@ -17,6 +17,11 @@ namespace Framework.PasswordCenter.Dialog
             {
                 components.Dispose();
             }
+            // The wait thread closes the first instance's handle; a second launch closes its own.
+            if (disposing && !isSingleInstance && passwdMutex != null)
+            {
+                passwdMutex.Close();
+            }
             base.Dispose(disposing);
         }
 

@@ -48,10 +48,14 @@ namespace Framework.PasswordCenter.Dialog
                 {
                     enabledEllipseBitmaps = new Bitmap[2];
                 }
+                else
+                {
+                    foreach (Bitmap old in enabledEllipseBitmaps) old.Dispose();
+                }
 
-                // The array is shared across instances, but both entries are reloaded on every
-                // read so a theme change since the last read is picked up; curUIStyle must be set
-                // before the first paint.
+                // The array is shared across instances, but both entries are disposed and reloaded
+                // on every read so a theme change since the last read is picked up; curUIStyle
+                // must be set before the first paint.
                 if (curUIStyle == UIStyle.Consumer)
                 {
                     enabledEllipseBitmaps[0] = Framework.UIComponent.Utility.Drawing.preRender(DialogRes.Aspire_YesInfoBg_L);
@@ -77,6 +81,10 @@ namespace Framework.PasswordCenter.Dialog
                 if (disabledEllipseBitmaps == null)
                 {
                     disabledEllipseBitmaps = new Bitmap[2];
+                }
+                else
+                {
+                    foreach (Bitmap old in disabledEllipseBitmaps) old.Dispose();
                 }
 
                 disabledEllipseBitmaps[0] = DialogRes.NoInfoBg_L;
@@ -305,7 +313,9 @@ namespace Framework.PasswordCenter.Dialog
                 while (!isExiting)
                 {
                     passwdMutex.WaitOne();
-                    if (!isExiting && !Disposing)
+                    // Before the window exists there is nothing to bring forward, and goFront would
+                    // create it on this thread.
+                    if (!isExiting && !Disposing && this.IsHandleCreated)
                     {
                         // Runs on the worker thread, so goFront is normally marshalled to the UI
                         // thread through Invoke.
@@ -416,6 +426,7 @@ namespace Framework.PasswordCenter.Dialog
                 brush.Color = System.Drawing.Color.White;
                 // The text is centred in the middle section: middle X + width/2 - text width/2.
                 g.DrawString(mainText, ellipseFont, brush, new Rectangle(ellipseRect.X + ellipseRect.Width / 2 - textSize.Width / 2, ellipseRect.Y, textSize.Width + 1, ellipseRect.Height));
+                brush.Dispose();
 
                 ellipseRect.X += ellipseRect.Width;
                 ellipseRect.Size = ellipseSize;
@@ -443,6 +454,7 @@ namespace Framework.PasswordCenter.Dialog
                     bEnableeRyPWD = false;
                     checkpassword.isPasswordCorrect = false;
                 }
+                checkpassword.Dispose();
             }
             else
             { 
@@ -500,6 +512,7 @@ namespace Framework.PasswordCenter.Dialog
                 {
                     setEnableProtection();
                 }
+                pswd.Dispose();
                 // Either dialog path closes this dialog afterwards, whatever the result.
                 this.Dispose();
             }
@@ -507,6 +520,7 @@ namespace Framework.PasswordCenter.Dialog
             {
                 ChangePasswordDialog diag = new ChangePasswordDialog(enableERProtection);
                 diag.ShowDialog();
+                diag.Dispose();
                 this.Dispose();
             }
         }

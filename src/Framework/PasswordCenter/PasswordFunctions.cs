@@ -138,6 +138,7 @@ namespace Framework.PasswordCenter
                         }
                     }
                 }                
+                regKey.Close();
             }
             // Each case assumes the enum values are 0, 1, 2 and 3; any other combined value falls
             // back to Neither.
