@@ -97,8 +97,8 @@ namespace Framework.PasswordCenter.Dialog
 
 		/// <summary>
 		/// Runs on a background thread. Each signal brings the window, once it exists, to the front
-		/// until isExiting is set. Afterwards the thread closes and clears the handle, so later triggers find it
-		/// null.
+		/// until isExiting is set. Afterwards the thread closes and clears the handle, so later
+		/// triggers find it null.
 		/// </summary>
 		private void waitEventHandler()
 		{
