@@ -21,7 +21,7 @@ namespace Framework.PasswordCenter.Dialog
         public event PasswordSetupDialog.StateChangeEventHandler OnCheckedStateChange;
         private System.ComponentModel.IContainer components = null;
 
-        Library.Enum.eAPInstallState insteAPIsntalled;
+        Library.Enum.eAPInstallState installState;
 
         private Framework.UIComponent.Label newPasswordLabel;
         private Framework.UIComponent.Label confirmPasswordLabel;
@@ -61,17 +61,17 @@ namespace Framework.PasswordCenter.Dialog
 
             //// F0. 安装状态
             //// 1 - eLock；2 - eRecovery；3 - eLock + eRecovery
-            insteAPIsntalled = PasswordFunctions.IsInstalleLockeRy();
+            installState = PasswordFunctions.IsInstalleLockeRy();
 
             // With only eLock installed the recovery box is hidden. With only the hidden part
             // installed the lock box is hidden and the recovery box takes its place, so no gap is
             // left. Any other state shows both boxes.
-            if (insteAPIsntalled == Library.Enum.eAPInstallState.eLockInstalled)
+            if (installState == Library.Enum.eAPInstallState.eLockInstalled)
             {
                 // enableERProtection keeps the constructor value even though the box is hidden.
                 this.eRecoveryCheckBox.Visible = false;
             }
-            else if (insteAPIsntalled == Library.Enum.eAPInstallState.eRecoveryInstalled)
+            else if (installState == Library.Enum.eAPInstallState.eRecoveryInstalled)
             {
                 this.eLockCheckBox.Visible = false;
                 this.eRecoveryCheckBox.Location = this.eLockCheckBox.Location;

@@ -99,7 +99,7 @@ namespace Framework.PasswordCenter.Dialog
 
         #endregion
 
-        private eAPInstallState insteAPIsntalled;
+        private eAPInstallState installState;
 
         private static UIStyle curUIStyle;
         private bool enableERProtection = false;
@@ -142,7 +142,7 @@ namespace Framework.PasswordCenter.Dialog
                 // Set before InitializeComponent and before any paint, because the static badge
                 // bitmaps and the fill colour read curUIStyle.
                 curUIStyle = eAPHelper.GetCurrentUITheme();
-                insteAPIsntalled = PasswordFunctions.IsInstalleLockeRy();
+                installState = PasswordFunctions.IsInstalleLockeRy();
   
                 this.SetStyle(ControlStyles.SupportsTransparentBackColor, true);
                 InitializeComponent();
@@ -168,7 +168,7 @@ namespace Framework.PasswordCenter.Dialog
                 this.Disposed += new EventHandler(PasswordSetupDialog_Disposed);
                 this.Enabled = true;
 
-                if (insteAPIsntalled == eAPInstallState.eLockInstalled)
+                if (installState == eAPInstallState.eLockInstalled)
                 {
                     eLockTitleLabel.ToolTipEnabled = false;
                     eRecoveryLabel.Visible = false;
@@ -176,7 +176,7 @@ namespace Framework.PasswordCenter.Dialog
                     eRecoveryNameLabel.Visible = false;
                     enableButton.Visible = false;
                 }
-                else if(insteAPIsntalled == eAPInstallState.eRecoveryInstalled)
+                else if(installState == eAPInstallState.eRecoveryInstalled)
                 {
                     eRecoveryLabel.ToolTipEnabled = false;
                     eLockTitleLabel.Visible = false;
@@ -358,17 +358,17 @@ namespace Framework.PasswordCenter.Dialog
 
             // The disk-lock badge is always drawn as enabled; only the recovery badge follows
             // enableERProtection.
-            if (insteAPIsntalled == eAPInstallState.eLockInstalled)
+            if (installState == eAPInstallState.eLockInstalled)
             {
                 DrawProtectionState(new Point(eLockNameLabel.Location.X + eLockNameLabel.Width, eLockNameLabel.Location.Y - height), true);
             }
 
-            else if (insteAPIsntalled == eAPInstallState.eRecoveryInstalled)
+            else if (installState == eAPInstallState.eRecoveryInstalled)
             {
                 DrawProtectionState(new Point(eRecoveryNameLabel.Location.X + eRecoveryNameLabel.Width, eRecoveryNameLabel.Location.Y - height), enableERProtection);
             }
 
-            else if (insteAPIsntalled == eAPInstallState.AccessPointAreInstalled)
+            else if (installState == eAPInstallState.AccessPointAreInstalled)
             {
                 DrawProtectionState(new Point(eLockNameLabel.Location.X + eLockNameLabel.Width, eLockNameLabel.Location.Y - height), true);
                 DrawProtectionState(new Point(eRecoveryNameLabel.Location.X + eRecoveryNameLabel.Width, eRecoveryNameLabel.Location.Y - height), enableERProtection);
