@@ -59,13 +59,13 @@ namespace Framework.PasswordCenter.Dialog
 		
 		private void OK_Click(object sender, EventArgs e)
 		{
-			OK_Cick_Action();
+			OK_Click_Action();
 		}
 
 		/// <summary>
 		/// Shared by the OK button and the Enter key.
 		/// </summary>
-		private void OK_Cick_Action()
+		private void OK_Click_Action()
 		{
 			InformationDialog mdlg;
 			string errorMsg;
@@ -127,7 +127,7 @@ namespace Framework.PasswordCenter.Dialog
 			if (e.KeyValue == '\r')
 				if (PasswordTextBox.Text.Length >= 4)
 				{
-					OK_Cick_Action();
+					OK_Click_Action();
 				}
 		}
 

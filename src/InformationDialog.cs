@@ -20,10 +20,10 @@ namespace Framework.PasswordCenter.Dialog {
             forgetPasswordLabel.Visible = showLabel;
             Text = title;
             infoLabel.Text = msg;
-            SetImge(icon);
+            SetImage(icon);
             SetButton(buttons);
         }
-        private void SetImge(ImageEnum icon) {
+        private void SetImage(ImageEnum icon) {
             // Only exactly 96 DPI picks the base images; every other scale, 144 included, gets the
             // 120 variants.
             int currentDPI = (int)CurrentAutoScaleDimensions.ToPointF().X;
