@@ -150,8 +150,8 @@ namespace Framework.PasswordCenter.Dialog
                 PasswordFunctions pf = new PasswordFunctions();
                
                 // The enable/disable button is offered only when a password already exists; the
-                // OCR-only layout below hides it again.
-                enableButton.Visible = pf.PasswordExisted() ? true : false;
+                // eLock-only layout below hides it again.
+                enableButton.Visible = pf.PasswordExisted();
 
                 eLockPictureBox.Image = DialogRes.eLock;
                 eRecoveryPictureBox.Image = DialogRes.eRecovery;
@@ -204,9 +204,8 @@ namespace Framework.PasswordCenter.Dialog
 
                 if (ETFRegistryConfig.HKLM.Brand == ACERBRANDENUM.GATEWAY)
                 {
-                    // Compound assignment inside an assignment: the width grows once, by 18 at 96
-                    // DPI or 13 otherwise.
-                    this.Width = this.Width += resolution < 97 ? 18 : 13;
+                    // The width grows by 18 at 96 DPI or 13 otherwise.
+                    this.Width += resolution < 97 ? 18 : 13;
 
                     this.Text = DialogStrings.PSDCenterCaption;
                     this.eRecoveryNameLabel.Text = "Northwind Recovery Management";
@@ -222,7 +221,7 @@ namespace Framework.PasswordCenter.Dialog
                 }
                 else if (ETFRegistryConfig.HKLM.Brand == ACERBRANDENUM.PELRAVO)
                 {
-                    this.Width = this.Width += resolution < 97 ? 18 : 13;
+                    this.Width += resolution < 97 ? 18 : 13;
 
                     this.Text = DialogStrings.PSDCenterCaption1;
                     this.eRecoveryNameLabel.Text = "Contoso Recovery Management";
@@ -236,7 +235,7 @@ namespace Framework.PasswordCenter.Dialog
                 }
                 else if (ETFRegistryConfig.HKLM.Brand == ACERBRANDENUM.TELMETIX)
                 {
-                    this.Width = this.Width += resolution < 97 ? 18 : 13;
+                    this.Width += resolution < 97 ? 18 : 13;
 
                     this.Text = DialogStrings.PSDCenterCaption2;
                     this.eRecoveryNameLabel.Text = "Fabrikam Recovery Management";
@@ -527,7 +526,7 @@ namespace Framework.PasswordCenter.Dialog
 
         private void newPasswordDialog_OnCheckedStateChange(object sender, StateEventArgs args)
         {
-            enableERProtection = args.EnableProtection ? true : false;
+            enableERProtection = args.EnableProtection;
 
             enableButton.Text = enableERProtection ? DialogStrings.Disable : DialogStrings.Enable;
 
