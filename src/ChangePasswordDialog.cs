@@ -135,7 +135,7 @@ namespace Framework.PasswordCenter.Dialog
 
 		private void goFront()
 		{
-			Win32Lib.SetForegroundWindow((IntPtr)this.Handle);
+			Win32Lib.SetForegroundWindow(this.Handle);
 		}
 
 		/// <summary>

@@ -82,7 +82,7 @@ namespace Framework.PasswordCenter
 		{
 			// Despite the method name, this returns the stored hint for the hidden partition, not
 			// a password.
-			return @PasswordManager.ReadPasswordHint(PasswordManager.Target.HDDPartition);
+			return PasswordManager.ReadPasswordHint(PasswordManager.Target.HDDPartition);
 		}
 
 		/// <summary>
@@ -162,8 +162,7 @@ namespace Framework.PasswordCenter
         public static bool SetHiddenPartPassHint(string szPass, string szHint)
         {
             // Returns true on success and false on error, as reported by the File helper.
-            File File = new File();
-            return File.SetHiddenPartPassHint(szPass, szHint);
+            return new File().SetHiddenPartPassHint(szPass, szHint);
         }
 	}
 }
