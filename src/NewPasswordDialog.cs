@@ -28,9 +28,11 @@ namespace Framework.PasswordCenter.Dialog
         private Framework.UIComponent.Label hintLabel;
         private Framework.UIComponent.TextBox newPasswordTextBox;
         private Framework.UIComponent.TextBox confirmPasswordTextBox;
-        private Framework.UIComponent.TextBox hintTextBox; private Framework.UIComponent.Label lengthLabel;
+        private Framework.UIComponent.TextBox hintTextBox;
+        private Framework.UIComponent.Label lengthLabel;
         private Framework.UIComponent.CheckBox eLockCheckBox;
-        private Framework.UIComponent.CheckBox eRecoveryCheckBox; private bool enableERProtection = false;
+        private Framework.UIComponent.CheckBox eRecoveryCheckBox;
+        private bool enableERProtection = false;
 
         public NewPasswordDialog(bool protectER)
         {
