@@ -61,7 +61,7 @@ namespace Framework.PasswordCenter.Dialog
             eRecoveryCheckBox.CheckedChanged += new EventHandler(eRecoveryCheckBox_CheckedChanged);
             newPasswordTextBox.Focus();
 
-            //// F0. 安装状态
+            //// 安装状态
             //// 1 - eLock；2 - eRecovery；3 - eLock + eRecovery
             installState = PasswordFunctions.IsInstalleLockeRy();
 
